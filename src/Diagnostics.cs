@@ -107,7 +107,7 @@ namespace GarlaTra_reminder
                 var word1 = source.Substring(source.IndexOf("Минимальное = ") + 14);
                 var minAns = word1.Substring(0, word1.IndexOf(", Максимальное")).Replace(" ", " " );
 
-                var word2 = source.Substring(source.IndexOf("Максимальное = ") + 14);
+                var word2 = source.Substring(source.IndexOf("Максимальное = ") + 15);
                 var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " "); ;
 
                 MessageBox.Show("Минимальное время ответа сервера - " + minAns + ". Максимальное время ответа сервера - " + maxAns,
@@ -158,7 +158,7 @@ namespace GarlaTra_reminder
 
             Process proc = new Process
             {
-                StartInfo = new ProcessStartInfo("cmd.exe", "/c ping 203.0.113.46 -n 10")
+                StartInfo = new ProcessStartInfo("cmd.exe", "/c ping " + Properties.Settings.Default.lanHost + " -n 10")
                 {
                     StandardOutputEncoding = System.Text.Encoding.GetEncoding(866),
                     RedirectStandardOutput = true,
@@ -195,7 +195,7 @@ namespace GarlaTra_reminder
                 var word1 = source.Substring(source.IndexOf("Минимальное = ") + 14);
                 var minAns = word1.Substring(0, word1.IndexOf(", Максимальное")).Replace(" ", " ");
 
-                var word2 = source.Substring(source.IndexOf("Максимальное = ") + 14);
+                var word2 = source.Substring(source.IndexOf("Максимальное = ") + 15);
                 var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " "); ;
 
                 MessageBox.Show("Минимальное время ответа сервера - " + minAns + ". Максимальное время ответа сервера - " + maxAns,

@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
+using System.IO;
+using System.Linq;
 
 namespace GarlaTra_reminder
 {
@@ -27,20 +29,21 @@ namespace GarlaTra_reminder
         }
 
         /// <summary>
-        /// Returns another process with this process's name, or null if there is none. Main treats
+        /// Returns another process that runs this program, or null if there is none. Main treats
         /// non-null as a second copy.
         /// </summary>
         public static Process RI()
         {
 
             Process RI = Process.GetCurrentProcess();
-            foreach (Process currentProcess in Process.GetProcessesByName(RI.ProcessName))
+            // Under Mono every other copy runs the runtime's executable and goes by its name; its
+            // command line (/proc) names the program it runs.
+            foreach (Process currentProcess in Process.GetProcessesByName(RI.ProcessName).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(RI.MainModule.FileName))))
             {
                 if (currentProcess.Id != RI.Id)
                 {
-                    // Slashes become backslashes so the path format does not decide the
-                    // comparison.
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == RI.MainModule.FileName)
+                    string cmdline = "/proc/" + currentProcess.Id + "/cmdline";
+                    if ((File.Exists(cmdline) ? File.ReadAllText(cmdline) : currentProcess.MainModule.FileName).Contains(Path.GetFileName(Assembly.GetExecutingAssembly().Location)))
                     {
                         return currentProcess;
                     }
