@@ -99,7 +99,12 @@ namespace GarlaTra_reminder
 
         private void appCopy_OnRegistrationComplete(AppCopy Sender, AppCopy.RegResult ResultStatus)
         {
-            // Raised on the registration thread, so the status line is set on the UI thread.
+            // Raised on the registration thread, so the status line is set on the UI thread, while
+            // the window is still open.
+            if (this.IsDisposed)
+            {
+                return;
+            }
             this.BeginInvoke(new MethodInvoker(() =>
             {
                 switch (ResultStatus)
