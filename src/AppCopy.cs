@@ -68,7 +68,7 @@ namespace GarlaTra_reminder
         private void ThreadMotion()
         {
             // Ok and AlreadyExist both end the retries. Any other result waits AttemtsInterval ms,
-            // 60000 by default (one minute), before trying again.
+            // 60000 by default (one minute), before the next attempt, if there is one.
             for (int i = 0; i < this.NumbersAttempts; i++)
             {
                 this.SendRegistrationData();
@@ -76,7 +76,10 @@ namespace GarlaTra_reminder
                 {
                     break;
                 }
-                Thread.Sleep(this.AttemtsInterval);
+                if (i + 1 < this.NumbersAttempts)
+                {
+                    Thread.Sleep(this.AttemtsInterval);
+                }
             }
             // Raised on the registration thread, so a Windows Forms handler has to marshal to the
             // UI thread itself.
@@ -109,6 +112,7 @@ namespace GarlaTra_reminder
                 object_HttpWebRequest.ContentLength = PostData.Length;
                 ReqStream = object_HttpWebRequest.GetRequestStream();
                 ReqStream.Write(PostData, 0, PostData.Length);
+                ReqStream.Close();
                 Response = object_HttpWebRequest.GetResponse();
                 ReqStream = Response.GetResponseStream();
                 Reader = new StreamReader(ReqStream);

@@ -96,10 +96,11 @@ namespace GarlaTra_reminder
             catch
             {
             }
+            proc.Close();
 
             try
             {
-                var source = textBox1.Text;
+                var source = (string)textBox1.Invoke(new Func<string>(() => textBox1.Text));
                 // The +14 skips the 14 characters of "Минимальное = ". If a label is missing, the
                 // matching IndexOf returns -1, Substring throws, and the catch shows no message.
                 // This happens when a ping gets no replies, because the summary line is then not
@@ -188,10 +189,11 @@ namespace GarlaTra_reminder
             {
 
             }
+            proc.Close();
 
             try
             {
-                var source = textBox1.Text;
+                var source = (string)textBox1.Invoke(new Func<string>(() => textBox1.Text));
                 var word1 = source.Substring(source.IndexOf("Минимальное = ") + 14);
                 var minAns = word1.Substring(0, word1.IndexOf(", Максимальное")).Replace(" ", " ");
 
@@ -249,6 +251,7 @@ namespace GarlaTra_reminder
             {
 
             }
+            proc.Close();
         }
 
         private void osinfo_btn_Click(object sender, EventArgs e)
@@ -262,7 +265,7 @@ namespace GarlaTra_reminder
             textBox1.Invoke(new MethodInvoker(() => { textBox1.Clear(); }));
             // The text box is cleared first, so this notice stays at the top while the slow
             // systeminfo output is appended below it.
-            textBox1.Text += "Пожалуйста, дождитесь завершения процесса сбора информации!";
+            textBox1.Invoke(new MethodInvoker(() => { textBox1.Text += "Пожалуйста, дождитесь завершения процесса сбора информации!"; }));
             Process proc = new Process
             {
                 StartInfo = new ProcessStartInfo("cmd.exe", "/c systeminfo")
@@ -295,6 +298,7 @@ namespace GarlaTra_reminder
             {
 
             }
+            proc.Close();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -339,6 +343,8 @@ namespace GarlaTra_reminder
                 {
 
                     Console.WriteLine("Create VPN Connection fail.\n +" + ex.Message);
+                    MessageBox.Show("Не удалось настроить подключение: " + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 //Создание ярлыка 
                 string path = AppDomain.CurrentDomain.BaseDirectory;
@@ -364,7 +370,7 @@ namespace GarlaTra_reminder
                 MessageBox.Show("Ярлык подключения к интернету уже создан!", "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // This runs in both branches, so the Network Connections folder opens whether or not
-            // an entry was created.
+            // an entry was created, unless its settings failed above.
             Process.Start("control.exe", "netconnections");
         }
 

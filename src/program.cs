@@ -37,13 +37,13 @@ namespace GarlaTra_reminder
 
             Process RI = Process.GetCurrentProcess();
             // Under Mono every other copy runs the runtime's executable and goes by its name; its
-            // command line (/proc) names the program it runs.
+            // memory map (/proc) holds the full path of the program it runs.
             foreach (Process currentProcess in Process.GetProcessesByName(RI.ProcessName).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(RI.MainModule.FileName))))
             {
                 if (currentProcess.Id != RI.Id)
                 {
-                    string cmdline = "/proc/" + currentProcess.Id + "/cmdline";
-                    if ((File.Exists(cmdline) ? File.ReadAllText(cmdline) : currentProcess.MainModule.FileName).Contains(Path.GetFileName(Assembly.GetExecutingAssembly().Location)))
+                    string maps = "/proc/" + currentProcess.Id + "/maps";
+                    if ((File.Exists(maps) ? File.ReadAllText(maps) : currentProcess.MainModule.FileName).Contains(Assembly.GetExecutingAssembly().Location))
                     {
                         return currentProcess;
                     }
