@@ -19,7 +19,7 @@ namespace GarlaTra_reminder
             // This must run before any window is created, including the message box below;
             // otherwise it throws.
             Application.SetCompatibleTextRenderingDefault(false);
-            if (RI() != null)
+            if (RunningInstance() != null)
             {
                 MessageBox.Show("Приложение уже запущено!", "Ошибка!");
                 return;
@@ -32,20 +32,20 @@ namespace GarlaTra_reminder
         /// Returns another process that runs this program, or null if there is none. Main treats
         /// non-null as a second copy.
         /// </summary>
-        public static Process RI()
+        public static Process RunningInstance()
         {
 
-            Process RI = Process.GetCurrentProcess();
+            Process current = Process.GetCurrentProcess();
             // Under Mono every other copy runs the runtime's executable and goes by its name; its
             // memory map (/proc) holds the full path of the program it runs.
-            foreach (Process currentProcess in Process.GetProcessesByName(RI.ProcessName).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(RI.MainModule.FileName))))
+            foreach (Process process in Process.GetProcessesByName(current.ProcessName).Concat(Process.GetProcessesByName(Path.GetFileNameWithoutExtension(current.MainModule.FileName))))
             {
-                if (currentProcess.Id != RI.Id)
+                if (process.Id != current.Id)
                 {
-                    string maps = "/proc/" + currentProcess.Id + "/maps";
-                    if ((File.Exists(maps) ? File.ReadAllText(maps) : currentProcess.MainModule.FileName).Contains(Assembly.GetExecutingAssembly().Location))
+                    string maps = "/proc/" + process.Id + "/maps";
+                    if ((File.Exists(maps) ? File.ReadAllText(maps) : process.MainModule.FileName).Contains(Assembly.GetExecutingAssembly().Location))
                     {
-                        return currentProcess;
+                        return process;
                     }
                 }
             }

@@ -7,15 +7,15 @@ namespace GarlaTra_reminder.Tests
     public class ProgramTests
     {
         [Fact]
-        public void RIFindsAnotherRunningCopyOfThisProgram()
+        public void RunningInstanceFindsAnotherRunningCopyOfThisProgram()
         {
-            Assert.Null(Program.RI());
+            Assert.Null(Program.RunningInstance());
             using (Process copy = Process.Start("mono", "\"" + typeof(Program).Assembly.Location + "\""))
             {
                 try
                 {
-                    Assert.True(Stubs.Until(() => Program.RI() != null));
-                    Assert.Equal(copy.Id, Program.RI().Id);
+                    Assert.True(Stubs.Until(() => Program.RunningInstance() != null));
+                    Assert.Equal(copy.Id, Program.RunningInstance().Id);
                 }
                 finally
                 {
