@@ -53,11 +53,11 @@ namespace GarlaTra_reminder
         {
             // Threads are foreground by default, so an unfinished command keeps the process alive
             // after the window closes.
-            Thread thread = new Thread(DoWork);
+            Thread thread = new Thread(PingInternet);
             thread.Start();
         }
 
-        private void DoWork()
+        private void PingInternet()
         {
             // This runs on a worker thread, so every change to the text box goes through Invoke
             // onto the UI thread.
@@ -109,7 +109,7 @@ namespace GarlaTra_reminder
                 var minAns = word1.Substring(0, word1.IndexOf(", Максимальное")).Replace(" ", " " );
 
                 var word2 = source.Substring(source.IndexOf("Максимальное = ") + 15);
-                var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " "); ;
+                var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " ");
 
                 MessageBox.Show("Минимальное время ответа сервера - " + minAns + ". Максимальное время ответа сервера - " + maxAns,
                     "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -133,12 +133,11 @@ namespace GarlaTra_reminder
                 input = textBox1.SelectedText.Replace("\n", System.Environment.NewLine);
             }
 
-            string copy_text = input;
             try
             {
                 // true keeps the text on the clipboard after the program exits. Setting it is
                 // tried 3 times, 400 ms apart, before ExternalException is thrown.
-                Clipboard.SetDataObject(copy_text, true, 3, 400);
+                Clipboard.SetDataObject(input, true, 3, 400);
             }
             catch (ExternalException)
             {
@@ -149,11 +148,11 @@ namespace GarlaTra_reminder
 
         private void ping_lan_btn_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(DoWork2);
+            Thread thread = new Thread(PingLan);
             thread.Start();
         }
 
-        private void DoWork2()
+        private void PingLan()
         {
             textBox1.Invoke(new MethodInvoker(() => { textBox1.Clear(); }));
 
@@ -198,7 +197,7 @@ namespace GarlaTra_reminder
                 var minAns = word1.Substring(0, word1.IndexOf(", Максимальное")).Replace(" ", " ");
 
                 var word2 = source.Substring(source.IndexOf("Максимальное = ") + 15);
-                var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " "); ;
+                var maxAns = word2.Substring(0, word2.IndexOf(", Среднее")).Replace(" ", " ");
 
                 MessageBox.Show("Минимальное время ответа сервера - " + minAns + ". Максимальное время ответа сервера - " + maxAns,
                     "Информация", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -211,11 +210,11 @@ namespace GarlaTra_reminder
 
         private void tracert_btn_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(DoWork3);
+            Thread thread = new Thread(TraceRoute);
             thread.Start();
         }
 
-        private void DoWork3()
+        private void TraceRoute()
         {
             textBox1.Invoke(new MethodInvoker(() => { textBox1.Clear(); }));
 
@@ -256,11 +255,11 @@ namespace GarlaTra_reminder
 
         private void osinfo_btn_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(DoWork4);
+            Thread thread = new Thread(CollectSystemInfo);
             thread.Start();
         }
 
-        private void DoWork4()
+        private void CollectSystemInfo()
         {
             textBox1.Invoke(new MethodInvoker(() => { textBox1.Clear(); }));
             // The text box is cleared first, so this notice stays at the top while the slow
@@ -398,7 +397,7 @@ namespace GarlaTra_reminder
         /// </summary>
         public static string GetHID()
         {
-            string resHDD = string.Empty, resVIDEO = string.Empty, resPROC = string.Empty, resHash = string.Empty;
+            string resHDD = string.Empty, resBOARD = string.Empty, resPROC = string.Empty, resHash = string.Empty;
 
             ManagementObjectSearcher searcher = new ManagementObjectSearcher();
             searcher.Query = new ObjectQuery("Select * From Win32_processor");
@@ -414,12 +413,11 @@ namespace GarlaTra_reminder
             }
 
             searcher.Query = new ObjectQuery("SELECT * FROM Win32_BaseBoard");
-            foreach (ManagementObject wmi_HD in searcher.Get())
+            foreach (ManagementObject mo in searcher.Get())
             {
                 try
                 {
-                    // resVIDEO receives the baseboard serial number.
-                    resVIDEO = wmi_HD["SerialNumber"].ToString();
+                    resBOARD = mo["SerialNumber"].ToString();
                 }
                 catch { }
             }
@@ -434,7 +432,7 @@ namespace GarlaTra_reminder
             }
 
             // ASCII turns any non-ASCII character into '?'.
-            byte[] bHash = System.Text.Encoding.ASCII.GetBytes(resPROC + resVIDEO + resHDD);
+            byte[] bHash = System.Text.Encoding.ASCII.GetBytes(resPROC + resBOARD + resHDD);
             // If all three reads failed, an empty string is returned instead of a hash.
             if (bHash.Length == 0)
             {

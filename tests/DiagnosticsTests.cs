@@ -44,7 +44,7 @@ namespace GarlaTra_reminder.Tests
             Properties.Settings.Default["lanHost"] = "127.0.0.1";
             try
             {
-                string message = this.Run("DoWork2");
+                string message = this.Run("PingLan");
                 Assert.Equal(10, this.Text.Split('\n').Count(l => l.StartsWith("Ответ от 127.0.0.1: число байт=32")));
                 Assert.Matches("^Минимальное время ответа сервера - [0-9]+мсек. Максимальное время ответа сервера - [0-9]+ мсек$", message);
             }
@@ -57,16 +57,16 @@ namespace GarlaTra_reminder.Tests
         [Fact]
         public void PingInternetAndTracertReportAnUnresolvedName()
         {
-            Assert.Null(this.Run("DoWork"));
+            Assert.Null(this.Run("PingInternet"));
             Assert.StartsWith("При проверке связи не удалось обнаружить узел www.mail.ru.", this.Text);
-            this.Run("DoWork3");
+            this.Run("TraceRoute");
             Assert.Equal("Не удается разрешить системное имя узла www.mail.ru.\r\n", this.Text);
         }
 
         [Fact]
         public void SystemInfoShowsTheNoticeThenThisMachine()
         {
-            this.Run("DoWork4");
+            this.Run("CollectSystemInfo");
             Assert.StartsWith("Пожалуйста, дождитесь завершения процесса сбора информации!\r\nИмя узла:", this.Text);
             Assert.Contains(Environment.MachineName, this.Text);
             Assert.Contains("Полный объем физической памяти:", this.Text);
