@@ -23,7 +23,7 @@ namespace GarlaTra_reminder
             get;
             private set;
         }
-        public String HttpResponsetData
+        public String HttpResponseData
         {
             get;
             private set;
@@ -36,7 +36,7 @@ namespace GarlaTra_reminder
         public string RegUrl;
         public string AbonLogin;
         public int NumbersAttempts;
-        public int AttemtsInterval;
+        public int AttemptsInterval;
 
 
         public delegate void OnRegistrationRef(AppCopy Sender, RegResult ResultStatus);
@@ -52,11 +52,11 @@ namespace GarlaTra_reminder
             this.RegUrl = RegUrl;
             this.AbonLogin = AbonLogin;
             this.NumbersAttempts = 1;
-            this.AttemtsInterval = 60000;
+            this.AttemptsInterval = 60000;
             // Stays NoAttempts only if NumbersAttempts is zero or negative, since the loop then
             // never calls SendRegistrationData.
             this.ResultStatus = RegResult.NoAttempts;
-            this.RegistrationThread = new Thread(this.ThreadMotion);
+            this.RegistrationThread = new Thread(this.RegistrationLoop);
          }
         public void Registration()
         {
@@ -65,9 +65,9 @@ namespace GarlaTra_reminder
             this.RegistrationThread.Start();
             
         }
-        private void ThreadMotion()
+        private void RegistrationLoop()
         {
-            // Ok and AlreadyExist both end the retries. Any other result waits AttemtsInterval ms,
+            // Ok and AlreadyExist both end the retries. Any other result waits AttemptsInterval ms,
             // 60000 by default (one minute), before the next attempt, if there is one.
             for (int i = 0; i < this.NumbersAttempts; i++)
             {
@@ -78,7 +78,7 @@ namespace GarlaTra_reminder
                 }
                 if (i + 1 < this.NumbersAttempts)
                 {
-                    Thread.Sleep(this.AttemtsInterval);
+                    Thread.Sleep(this.AttemptsInterval);
                 }
             }
             // Raised on the registration thread, so a Windows Forms handler has to marshal to the
@@ -106,20 +106,20 @@ namespace GarlaTra_reminder
             StreamReader Reader = null;
             try
             {
-                HttpWebRequest object_HttpWebRequest = (HttpWebRequest)WebRequest.Create(this.RegUrl);
-                object_HttpWebRequest.Method = "POST";
-                object_HttpWebRequest.ContentType = "application/x-www-form-urlencoded";
-                object_HttpWebRequest.ContentLength = PostData.Length;
-                ReqStream = object_HttpWebRequest.GetRequestStream();
+                HttpWebRequest Request = (HttpWebRequest)WebRequest.Create(this.RegUrl);
+                Request.Method = "POST";
+                Request.ContentType = "application/x-www-form-urlencoded";
+                Request.ContentLength = PostData.Length;
+                ReqStream = Request.GetRequestStream();
                 ReqStream.Write(PostData, 0, PostData.Length);
                 ReqStream.Close();
-                Response = object_HttpWebRequest.GetResponse();
+                Response = Request.GetResponse();
                 ReqStream = Response.GetResponseStream();
                 Reader = new StreamReader(ReqStream);
-                HttpResponsetData = Reader.ReadToEnd();
+                HttpResponseData = Reader.ReadToEnd();
                 // The body must match exactly. Any other text, including added whitespace, counts
                 // as NetworkError.
-                switch (HttpResponsetData)
+                switch (HttpResponseData)
                 {
                     case "OK":
                         this.ResultStatus = RegResult.Ok;
